@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class ChangeWaypoint : MonoBehaviour {
+	public static bool left;
+}

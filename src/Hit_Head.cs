@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class Hit_Head : MonoBehaviour {
+	public bool hitCheck;
+}
