@@ -25,7 +25,8 @@ public static class Level {
 		Add<GameTime> ("Time").startTime = 60;
 		Add<health> ("Health");
 		Add<AdmobMIRETRA_Interstitial> ("AdmobMIRETRAInterstitialObject");
-		player = Add<Transform> ("Player", "Player").gameObject;
+		player = new GameObject ("Player");
+		player.tag = "Player";
 		player.transform.position = new Vector3 (20, 0, 20);
 		elephant = Add<Hit_Head> ("Elephant", "Enemy").gameObject;
 		enemyDieElephant walk = elephant.AddComponent<enemyDieElephant> ();
