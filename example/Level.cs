@@ -1,5 +1,5 @@
-// The engine's part for one deer level: builds the objects that its scene holds, sends the engine's
-// messages, and takes the player's input.
+// The engine's part for one deer level: builds its scene's objects, sends the engine's messages and
+// takes the player's input.
 using System;
 using UnityEngine;
 
@@ -54,10 +54,10 @@ public static class Level {
 			o.SendMessage (message);
 	}
 
-	// One frame: Update to every object, then OnGUI with the tap, if any. A level that a button
-	// reloaded is built again.
+	// One frame: routines, Update, then OnGUI with the tap. A level that a button reloaded is built again.
 	public static void Frame (KeyCode key = KeyCode.None, Event tap = null) {
 		Input.pressedKey = key;
+		Send ("ResumeRoutines");
 		Send ("Update");
 		Event.current = tap;
 		Send ("OnGUI");
@@ -104,7 +104,7 @@ public static class Level {
 		Vector3 p = enemy == null ? new Vector3 () : enemy.transform.position;
 		return $"level {Application.loadedLevel} {Application.loadedLevelName} | time scale {Time.timeScale} | time left {GameTime.ttime:0.##} | player health {HealthManager1.health}"
 			+ $" | elephant {(enemy == null ? "gone" : $"({p.x:0.##}, {p.y:0.##}, {p.z:0.##})")} | saved level {PlayerPrefs.GetInt ("levelSelectionValue")} | game over {PauseGame.isGameOver}"
-			+ $" | quit {Application.hasQuit} | left way {LeftWayButton.leftture} | joystick {GameObject.Find ("Joystick")?.GetComponent<dfPanel> ().IsVisible}"
+			+ $" | joystick {GameObject.Find ("Joystick")?.GetComponent<dfPanel> ().IsVisible}"
 			+ $" | tap fire {camera?.GetComponent<TapFire> ().enabled} | touch controls {GameObject.Find ("CF-FPP")?.GetComponent<TouchController> ().enabled} | muted {camera?.GetComponent<AudioSource> ().mute}";
 	}
 }

@@ -118,6 +118,7 @@ if (ispaused == true ) {
 		
 				if(GUI.Button(menu, "", menuBGR)){
 					Application.LoadLevel("Mainmenu");
+					Time.timeScale=1;
 					ismenu=false;
 					ispaused=false;
 					}
@@ -184,6 +185,7 @@ if (ispaused == true ) {
 		
 				if(GUI.Button(menu, "", menuBGR)){
 					Application.LoadLevel("Mainmenu");
+					Time.timeScale=1;
 					isGameOver = false;
 					ismenu=false;
 					ispaused=false;

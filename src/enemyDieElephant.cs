@@ -9,6 +9,7 @@ public class enemyDieElephant : MonoBehaviour {
 	public float elephantSpeed;
 	private Transform player;
 	public bool playerCollisionWithElephant;
+	bool enemyHitRunning;
 
 		// Use this for initialization
 		void Start () {
@@ -34,9 +35,8 @@ public class enemyDieElephant : MonoBehaviour {
 					gameObject.transform.Translate (Vector3.forward * deerSpeed * Time.deltaTime);
 
 
-						// A new run starts every frame, so at 60 frames per second contact drains
-						// 120 health per second.
-						StartCoroutine (enemyHit ());
+						if (!enemyHitRunning)
+								StartCoroutine (enemyHit ());
 
 						if (elephantHealth <= 0) {
 								playerCollisionWithElephant = true;
@@ -62,7 +62,7 @@ public class enemyDieElephant : MonoBehaviour {
 
 
 	IEnumerator enemyHit(){
-
+		enemyHitRunning = true;
 
 		if ((gameObject.GetComponent <Hit_Head> ().hitCheck) == true) {
 
@@ -85,6 +85,7 @@ public class enemyDieElephant : MonoBehaviour {
 						}
 	
 		}
+		enemyHitRunning = false;
 			
 
 

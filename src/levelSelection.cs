@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 
 public class levelSelection : MonoBehaviour {
@@ -19,35 +20,33 @@ public class levelSelection : MonoBehaviour {
 								if (Application.loadedLevelName == "levelOneDeer") {
 
 										score.compe=true;
-										// Holds the last cleared level, so clearing level 2 after
-										// level 5 saves 2.
-										PlayerPrefs.SetInt ("levelSelectionValue", 1);
+										PlayerPrefs.SetInt ("levelSelectionValue", Math.Max (1, PlayerPrefs.GetInt ("levelSelectionValue")));
 								}
 								if (Application.loadedLevelName == "levelTwoDeer") {
 
 										score.compe=true;
-										PlayerPrefs.SetInt ("levelSelectionValue", 2);
+										PlayerPrefs.SetInt ("levelSelectionValue", Math.Max (2, PlayerPrefs.GetInt ("levelSelectionValue")));
 								}
 								if (Application.loadedLevelName == "levelThreeDeer") {
 
 										score.compe=true;
-										PlayerPrefs.SetInt ("levelSelectionValue", 3);
+										PlayerPrefs.SetInt ("levelSelectionValue", Math.Max (3, PlayerPrefs.GetInt ("levelSelectionValue")));
 								}
 
 								if (Application.loadedLevelName == "levelFourDeer") {
 
 										score.compe=true;
-										PlayerPrefs.SetInt ("levelSelectionValue", 4);
+										PlayerPrefs.SetInt ("levelSelectionValue", Math.Max (4, PlayerPrefs.GetInt ("levelSelectionValue")));
 								}
 								if (Application.loadedLevelName == "levelFiveDeer") {
 
 										score.compe=true;
-										PlayerPrefs.SetInt ("levelSelectionValue", 5);
+										PlayerPrefs.SetInt ("levelSelectionValue", Math.Max (5, PlayerPrefs.GetInt ("levelSelectionValue")));
 								}
 								if (Application.loadedLevelName == "levelSixDeer") {
 
 										score.compe=true;
-										PlayerPrefs.SetInt ("levelSelectionValue", 6);
+										PlayerPrefs.SetInt ("levelSelectionValue", Math.Max (6, PlayerPrefs.GetInt ("levelSelectionValue")));
 								}
 
 

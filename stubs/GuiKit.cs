@@ -1,4 +1,4 @@
-// Stand-in for the GUI kit: only the controls' visibility; the host does the kit's part of calling OnClick.
+// Stand-in for the GUI kit: the controls' visibility only; the host calls OnClick.
 using UnityEngine;
 
 public class dfControl : MonoBehaviour {

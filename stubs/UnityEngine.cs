@@ -1,6 +1,5 @@
-// Stand-in for the Unity engine: only the members that the scripts and the host (example/) call,
-// each doing its plain work. Nothing is drawn; the host builds the level, sends the engine's messages
-// and hands in the key and the tap.
+// Stand-in for the Unity engine: only the members that are called, each doing its plain work.
+// Nothing is drawn; the host (example/) sends the engine's messages and hands in the key and tap.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -36,10 +35,16 @@ namespace UnityEngine {
 	}
 
 	public class MonoBehaviour : Behaviour {
-		// Runs the routine through at once.
+		// Routines waiting out a WaitForSeconds; the host resumes them.
+		List<IEnumerator> waiting = new List<IEnumerator> ();
 		public void StartCoroutine (IEnumerator routine) {
-			while (routine.MoveNext ()) {
-			}
+			if (routine.MoveNext ())
+				waiting.Add (routine);
+		}
+		internal void ResumeRoutines () {
+			foreach (IEnumerator routine in waiting.ToArray ())
+				if ((((WaitForSeconds) routine.Current).seconds -= Time.deltaTime) <= 0 && waiting.Remove (routine))
+					StartCoroutine (routine);
 		}
 	}
 
@@ -159,7 +164,7 @@ namespace UnityEngine {
 		}
 		public static void Box (Rect position, string text, GUIStyle style) {
 		}
-		// True when the tap, taken back through the matrix's scale, falls in the rect; the tap is then used up.
+		// True when the tap, unscaled through the matrix, falls in the rect; the tap is then used up.
 		public static bool Button (Rect position, string text, GUIStyle style) {
 			if (Event.current == null)
 				return false;
@@ -254,7 +259,9 @@ namespace UnityEngine {
 	}
 
 	public class WaitForSeconds {
+		internal float seconds;
 		public WaitForSeconds (float seconds) {
+			this.seconds = seconds;
 		}
 	}
 }

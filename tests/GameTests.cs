@@ -5,7 +5,7 @@ using Xunit;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
-// The scene and the statics are shared, so each test starts by loading a level; taps are on a 1920x1080 screen.
+// Scene and statics are shared, so each test loads the level; taps are on a 1920x1080 screen.
 public class GameTests {
 	StringWriter log = new StringWriter ();
 
@@ -60,6 +60,7 @@ public class GameTests {
 		Level.Play ("click 1830 81");
 		Level.Play ("click 900 650");
 		Assert.Equal ("Mainmenu", Application.loadedLevelName);
+		Assert.Equal (1, Time.timeScale);
 		Assert.Equal (1, Ads ());
 	}
 
@@ -108,28 +109,33 @@ public class GameTests {
 		Level.Play ("click 900 650");
 		Assert.False (PauseGame.isGameOver);
 		Assert.Equal ("Mainmenu", Application.loadedLevelName);
+		Assert.Equal (1, Time.timeScale);
 	}
 
 	[Fact]
-	public void ElephantWalksClosesInOnceHitAndDrainsHealthOnContact () {
+	public void ElephantWalksClosesInOnceHitAndDrainsTwoHealthATenthOfASecondOnContact () {
 		Level.Play ("wait 1");
 		Assert.Equal (1, Level.elephant.transform.position.z, 3);
 		Level.Play ("hit");
+		Level.Play ("wait 0.1");
 		Assert.True (Level.elephant.GetComponent<Animation> ().IsPlaying ("amble"));
-		Assert.Equal (Vector3.MoveTowards (new Vector3 (0, 0, 1.02f), Level.player.transform.position, 0.3f).x, Level.elephant.transform.position.x, 3);
+		Assert.True (Level.elephant.transform.position.x > 0);
 		float health = HealthManager1.health;
 		Level.Play ("touch");
-		Level.Play ("wait 0.1");
-		Assert.Equal (health - 12, HealthManager1.health);
+		Level.Play ("wait 1");
+		Assert.Equal (health - 20, HealthManager1.health);
 		Assert.True (Level.elephant.GetComponent<Animation> ().IsPlaying ("TuskComboAttack"));
 	}
 
 	[Fact]
-	public void ClearingAListedLevelSavesItsNumberAndOthersSaveNothing () {
+	public void ClearingAListedLevelSavesItsNumberUnlessHigherAndOthersSaveNothing () {
 		score.compe = false;
 		Level.Play ("kill");
 		Assert.True (score.compe);
 		Assert.Equal (2, PlayerPrefs.GetInt ("levelSelectionValue"));
+		PlayerPrefs.SetInt ("levelSelectionValue", 5);
+		Level.Play ("wait 0.02");
+		Assert.Equal (5, PlayerPrefs.GetInt ("levelSelectionValue"));
 		PlayerPrefs.SetInt ("levelSelectionValue", 0);
 		Level.Load (8, "levelSevenDeer");
 		Level.Play ("kill");
