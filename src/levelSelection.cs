@@ -4,7 +4,7 @@ using UnityEngine;
 public class levelSelection : MonoBehaviour {
 
 		public static int levelCounter;
-		int valueOfPalyerPrefSavedLevels;
+		int valueOfPlayerPrefSavedLevels;
 	// Use this for initialization
 	void Start () {
 	
@@ -64,6 +64,6 @@ public class levelSelection : MonoBehaviour {
 
 
 				}
-				valueOfPalyerPrefSavedLevels = PlayerPrefs.GetInt ("levelSelectionValue");
+				valueOfPlayerPrefSavedLevels = PlayerPrefs.GetInt ("levelSelectionValue");
 	}
 }
